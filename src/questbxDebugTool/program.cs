@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Concurrent;
+using System.Threading.Tasks;
+using questbx.Utility;
+using questbx.Constants;
+using questbx.Controller;
+
+namespace questbxDebugTool
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Console.Title = "快斯特宝箱调试工具";
+            Console.WriteLine(AppDomain.CurrentDomain.BaseDirectory);
+            Console.WriteLine("---------------------------------------");
+
+            // Also records the chosen serial on DeviceController; later adb calls pass it with -s,
+            // so it must run before any package query.
+            QuestHelper.IsQuestConnected();
+
+            Console.WriteLine("---------------------------------------");
+
+            string package = AdbHelper.GetPackages("-3");
+            package = package.Replace("package:", string.Empty);
+            Console.WriteLine(package);
+
+            Console.WriteLine("---------------------------------------");
+
+            ConcurrentQueue<Exception> exceptions = new ConcurrentQueue<Exception>();
+
+            // Packages are queried concurrently, so output lines appear in no fixed order and
+            // failures are collected rather than stopping the loop.
+            Parallel.ForEach(package.Trim().Split(new string[]{Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries), packageId => {
+                // The environment package is skipped from the listing.
+                try {if (!string.IsNullOrWhiteSpace(packageId) && !packageId.Contains("com.oculus.environment.prod"))
+                        {
+                            var metaData = PackageHelper.GetMetaData(packageId);
+                            Console.WriteLine($"{metaData.packageId} | {metaData.versionCode} | {metaData.versionName} | {metaData.category}");
+                        }
+                    } catch (Exception ex) {
+                        exceptions.Enqueue(ex);
+                }
+            });
+
+            Console.WriteLine("---------------------------------------");
+
+            // The last space-separated token of the route output is printed as the headset
+            // address.
+            string cmdresult = CmdHelper.RunAdbCmd(" shell ip route", null);
+            string[] cmdarray = cmdresult.Trim().Split(' ');
+            Console.WriteLine(cmdarray[cmdarray.Length - 1]);
+
+            Console.ReadKey();
+        }
+    }
+}

@@ -31,7 +31,7 @@ namespace questbxDebugTool
 
             // Packages are queried concurrently, so output lines appear in no fixed order and
             // failures are collected rather than stopping the loop.
-            Parallel.ForEach(package.Trim().Split(new string[]{Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries), packageId => {
+            Parallel.ForEach(package.Trim().Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries), packageId => {
                 // The environment package is skipped from the listing.
                 try {if (!string.IsNullOrWhiteSpace(packageId) && !packageId.Contains("com.oculus.environment.prod"))
                         {

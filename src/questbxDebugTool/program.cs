@@ -16,8 +16,12 @@ namespace questbxDebugTool
             Console.WriteLine("---------------------------------------");
 
             // Also records the chosen serial on DeviceController; later adb calls pass it with -s,
-            // so it must run before any package query.
-            QuestHelper.IsQuestConnected();
+            // so it must run before any package query. Without a headset there is nothing to query.
+            if (!QuestHelper.IsQuestConnected())
+            {
+                Console.ReadKey();
+                return;
+            }
 
             Console.WriteLine("---------------------------------------");
 
@@ -30,7 +34,7 @@ namespace questbxDebugTool
             ConcurrentQueue<Exception> exceptions = new ConcurrentQueue<Exception>();
 
             // Packages are queried concurrently, so output lines appear in no fixed order and
-            // failures are collected rather than stopping the loop.
+            // failures are collected rather than stopping the loop, and printed after it.
             Parallel.ForEach(package.Trim().Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries), packageId => {
                 // The environment package is skipped from the listing.
                 try {if (!string.IsNullOrWhiteSpace(packageId) && !packageId.Contains("com.oculus.environment.prod"))
@@ -42,6 +46,11 @@ namespace questbxDebugTool
                         exceptions.Enqueue(ex);
                 }
             });
+
+            foreach (Exception ex in exceptions)
+            {
+                Console.WriteLine(ex);
+            }
 
             Console.WriteLine("---------------------------------------");
 

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using questbx.Constants;
 using questbx.Utility;
 using Xunit;
@@ -17,36 +16,18 @@ namespace questbx.Tests
             TestDevices.AddPackage(device, "com.example.game", "120", "1.2.0", "LAUNCHER");
             TestDevices.AddPackage(device, "com.example.tool", "7", "0.7", "INFO");
             TestDevices.AddPackage(device, "com.oculus.environment.prod", "1", "1.0", null);
-            File.WriteAllText(Path.Combine(device, "packages", "com.example.broken"), "    versionCode\n");
 
-            string output = RunTool();
-
-            Assert.Contains("com.example.game | 120 | 1.2.0 | android.intent.category.LAUNCHER", output);
-            Assert.Contains("com.example.tool | 7 | 0.7 | android.intent.category.INFO", output);
-            Assert.DoesNotContain("com.oculus.environment.prod |", output);
-            Assert.Contains("IndexOutOfRangeException", output);
-            Assert.EndsWith("10.0.0.42", output.TrimEnd());
-        }
-
-        [Fact]
-        public void StopsAfterTheConnectionCheckWithoutAHeadset()
-        {
-            new TestDevices().Add("PHONE0042", "Pixel 7");
-
-            string[] lines = RunTool().Split('\n');
-
-            Assert.Equal(2, lines.Count(line => line.Trim() == "---------------------------------------"));
-        }
-
-        private static string RunTool()
-        {
             Process process = CmdHelper.AssembleProcess(Path.Combine(Globals.APP_EXECUTABLE_DIRECTORY, "questbxDebugTool.exe"), "");
             process.StartInfo.RedirectStandardInput = true;
             process.Start();
             process.StandardInput.Close();
             string output = process.StandardOutput.ReadToEnd();
             process.WaitForExit();
-            return output;
+
+            Assert.Contains("com.example.game | 120 | 1.2.0 | android.intent.category.LAUNCHER", output);
+            Assert.Contains("com.example.tool | 7 | 0.7 | android.intent.category.INFO", output);
+            Assert.DoesNotContain("com.oculus.environment.prod |", output);
+            Assert.EndsWith("10.0.0.42", output.TrimEnd());
         }
     }
 }

@@ -28,20 +28,20 @@ namespace questbx.Utility
             }
 
             //\r \n \t space
-            string[] array = adb_result.Trim().Split(new string[] {"\r\n", "\t", " "}, StringSplitOptions.None);
-            for (int i = 0; i < array.Length; i++)
+            string[] tokens = adb_result.Trim().Split(new string[] {"\r\n", "\t", " "}, StringSplitOptions.None);
+            for (int i = 0; i < tokens.Length; i++)
             {
-                Console.WriteLine(array[i]);
+                Console.WriteLine(tokens[i]);
                 // Only devices in the "device" state are considered; offline or unauthorized
                 // entries are passed over.
-                if (array[i] == "device" && i - 1 >= 0)
+                if (tokens[i] == "device" && i - 1 >= 0)
                 {
-                    QuestModel model = GetQuestModel(array[i - 1]);
+                    QuestModel model = GetQuestModel(tokens[i - 1]);
                     // First Quest or Quest 2 found wins; others are ignored.
                     if (model == QuestModel.QUEST || model == QuestModel.QUEST_2)
                     {
                         DeviceController.GetInstance().Model = model;
-                        DeviceController.GetInstance().SerialNumber = array[i - 1];
+                        DeviceController.GetInstance().SerialNumber = tokens[i - 1];
                         return true;
                     }
                 }
@@ -55,15 +55,15 @@ namespace questbx.Utility
         public static QuestModel GetQuestModel(string serialNumber)
         {
             // Model string must match exactly after trimming; any other name maps to UNKNOWN.
-            string cmdresult = CmdHelper.RunCmd("/C " + Globals.ADB_EXECUTABLE_ABSOLUTE_PATH + " -s " + serialNumber + " shell getprop ro.product.model").Trim();
+            string modelName = CmdHelper.RunCmd("/C " + Globals.ADB_EXECUTABLE_ABSOLUTE_PATH + " -s " + serialNumber + " shell getprop ro.product.model").Trim();
 
-            Console.WriteLine(cmdresult);
+            Console.WriteLine(modelName);
 
-            if (cmdresult.Equals(Globals.QUEST_MODEL_NAME))
+            if (modelName.Equals(Globals.QUEST_MODEL_NAME))
             {
                 return QuestModel.QUEST;
             }
-            else if (cmdresult.Equals(Globals.QUEST_2_MODEL_NAME))
+            else if (modelName.Equals(Globals.QUEST_2_MODEL_NAME))
             {
                 return QuestModel.QUEST_2;
             }

@@ -25,9 +25,9 @@ namespace questbxDebugTool
 
             Console.WriteLine("---------------------------------------");
 
-            string package = AdbHelper.GetPackages("-3");
-            package = package.Replace("package:", string.Empty);
-            Console.WriteLine(package);
+            string packages = AdbHelper.GetPackages("-3");
+            packages = packages.Replace("package:", string.Empty);
+            Console.WriteLine(packages);
 
             Console.WriteLine("---------------------------------------");
 
@@ -35,7 +35,7 @@ namespace questbxDebugTool
 
             // Packages are queried concurrently, so output lines appear in no fixed order and
             // failures are collected rather than stopping the loop, and printed after it.
-            Parallel.ForEach(package.Trim().Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries), packageId => {
+            Parallel.ForEach(packages.Trim().Split(new string[]{"\r\n"}, StringSplitOptions.RemoveEmptyEntries), packageId => {
                 // The environment package is skipped from the listing.
                 try {if (!string.IsNullOrWhiteSpace(packageId) && !packageId.Contains("com.oculus.environment.prod"))
                         {
@@ -56,9 +56,9 @@ namespace questbxDebugTool
 
             // The last space-separated token of the route output is printed as the headset
             // address.
-            string cmdresult = CmdHelper.RunAdbCmd(" shell ip route", null);
-            string[] cmdarray = cmdresult.Trim().Split(' ');
-            Console.WriteLine(cmdarray[cmdarray.Length - 1]);
+            string route = CmdHelper.RunAdbCmd(" shell ip route");
+            string[] routeTokens = route.Trim().Split(' ');
+            Console.WriteLine(routeTokens[routeTokens.Length - 1]);
 
             Console.ReadKey();
         }

@@ -20,9 +20,5 @@ namespace questbx.Constants
         public static string QUEST_MODEL_NAME = "Quest";
         public static string QUEST_2_MODEL_NAME = "Quest 2";
         public static string EXTERNAL_STORAGE_PATH = "/sdcard";
-
-        public Globals()
-        {
-        }
     }
 }
